@@ -817,6 +817,7 @@ namespace Ixlelin.UserPanel
             objRetrieveEntity = new CriteriaRetrieve(typeof(WORHDTMEntity));
             objCondition = objRetrieveEntity.NewCondition();
             objCondition.Equals("WO_NO", _Entity.WO_NO);
+            _DataPermission.TABLE_NAME = "WORHDTM";
             _DataPermission.UpdateCondition(objCondition);
             EntityObject Entity = base.Trans.RetrieveEntity(objRetrieveEntity);
             if (Entity != null)

@@ -17,6 +17,7 @@ namespace UID08028A.Tests
     public class TestDb : IDisposable
     {
         private string _Folder = Path.Combine(Path.GetTempPath(), "uid08028a-" + Guid.NewGuid().ToString("N"));
+        private UID08028AM _Model;
 
         public TestDb()
         {
@@ -56,11 +57,12 @@ namespace UID08028A.Tests
         }
 
         /// <summary>
-        /// The model joined as UID08028AUI joins it.
+        /// The model joined as UID08028AUI joins it; the transaction of the one before is closed.
         /// </summary>
         public UID08028AM Model(string cLOGON_ID = "ADMIN")
         {
-            UID08028AM objModel = new UID08028AM();
+            Close();
+            UID08028AM objModel = _Model = new UID08028AM();
             objModel.ZZLOGON_ID = cLOGON_ID;
             objModel.Trans = Trans(true);
             objModel.ZZLiveBlock = "DEMO";
@@ -85,8 +87,17 @@ namespace UID08028A.Tests
             return objWriter.ToString();
         }
 
+        private void Close()
+        {
+            if (_Model != null)
+            {
+                _Model.Trans.Close();
+            }
+        }
+
         public void Dispose()
         {
+            Close();
             HttpContext.Current = null;
             Directory.Delete(_Folder, true);
         }
