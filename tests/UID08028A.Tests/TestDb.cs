@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Web;
+using System.Web.Hosting;
 using Dot.StreamObject;
 using Ixlelin.UserPanel;
 using Mono.Data.Sqlite;
@@ -17,18 +18,20 @@ namespace UID08028A.Tests
     public class TestDb : IDisposable
     {
         private string _Folder = Path.Combine(Path.GetTempPath(), "uid08028a-" + Guid.NewGuid().ToString("N"));
+        private string _Root;
         private UID08028AM _Model;
+        private PageHost _Host;
 
         public TestDb()
         {
-            Directory.CreateDirectory(_Folder);
-            AppDomain.CurrentDomain.SetData("DataDirectory", _Folder);
-            string cDir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(cDir, "db")))
+            Directory.CreateDirectory(Path.Combine(_Folder, "App_Data"));
+            AppDomain.CurrentDomain.SetData("DataDirectory", Path.Combine(_Folder, "App_Data"));
+            _Root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(_Root, "db")))
             {
-                cDir = Path.GetDirectoryName(cDir.TrimEnd('/'));
+                _Root = Path.GetDirectoryName(_Root.TrimEnd('/'));
             }
-            foreach (string cFile in Directory.GetFiles(Path.Combine(cDir, "db"), "*.sql").OrderBy(z => z))
+            foreach (string cFile in Directory.GetFiles(Path.Combine(_Root, "db"), "*.sql").OrderBy(z => z))
             {
                 Sql(File.ReadAllText(cFile));
             }
@@ -36,7 +39,7 @@ namespace UID08028A.Tests
 
         public object Sql(string cSQL, params object[] objValues)
         {
-            using (SqliteConnection objConnection = new SqliteConnection("Data Source=" + Path.Combine(_Folder, "ixlelin.db")))
+            using (SqliteConnection objConnection = new SqliteConnection("Data Source=" + Path.Combine(_Folder, "App_Data", "ixlelin.db")))
             {
                 objConnection.Open();
                 SqliteCommand objCommand = objConnection.CreateCommand();
@@ -71,7 +74,8 @@ namespace UID08028A.Tests
         }
 
         /// <summary>
-        /// The page as the host serves it, for the request values given as name, value pairs.
+        /// The page as ASP.NET serves it from web/, for the request values given as name, value
+        /// pairs.
         /// </summary>
         public string Page(params string[] cValues)
         {
@@ -80,13 +84,19 @@ namespace UID08028A.Tests
             {
                 z += (z == "" ? "" : "&") + cValues[i] + "=" + HttpUtility.UrlEncode(cValues[i + 1]);
             }
-            StringWriter objWriter = new StringWriter();
-            HttpContext objHttpContext = new HttpContext(new HttpRequest("UID08028A.aspx", "http://127.0.0.1/UID08028A.aspx?" + z, z), new HttpResponse(objWriter));
-            HttpContext.Current = objHttpContext;
-            new UID08028AUI().ProcessRequest(objHttpContext);
-            return objWriter.ToString();
+            if (_Host == null)
+            {
+                string cBin = Path.Combine(_Folder, "bin");
+                Directory.CreateDirectory(cBin);
+                File.Copy(Path.Combine(_Root, "web", "Web.config"), Path.Combine(_Folder, "Web.config"));
+                foreach (string cFile in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
+                {
+                    File.Copy(cFile, Path.Combine(cBin, Path.GetFileName(cFile)));
+                }
+                _Host = (PageHost)ApplicationHost.CreateApplicationHost(typeof(PageHost), "/", _Folder);
+            }
+            return _Host.Get(z);
         }
-
         private void Close()
         {
             if (_Model != null)
@@ -98,8 +108,32 @@ namespace UID08028A.Tests
         public void Dispose()
         {
             Close();
-            HttpContext.Current = null;
+            if (_Host != null)
+            {
+                _Host.Stop();
+            }
             Directory.Delete(_Folder, true);
+        }
+    }
+}
+
+namespace UID08028A.Tests
+{
+    /// <summary>
+    /// Runs requests in the ASP.NET application domain of the test's web folder.
+    /// </summary>
+    public class PageHost : MarshalByRefObject
+    {
+        public string Get(string cQuery)
+        {
+            StringWriter objWriter = new StringWriter();
+            HttpRuntime.ProcessRequest(new SimpleWorkerRequest("UID08028A.aspx", cQuery, objWriter));
+            return objWriter.ToString();
+        }
+
+        public void Stop()
+        {
+            HttpRuntime.UnloadAppDomain();
         }
     }
 }
