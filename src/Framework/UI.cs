@@ -675,7 +675,7 @@ namespace Ixlelin.Framework.UI
         private const string STYLE =
             "body{font-family:sans-serif;font-size:13px}th{text-align:left;font-weight:normal;color:#444}" +
             ".ZZGrid{border-collapse:collapse}.ZZGrid td,.ZZGrid th{border:1px solid #ccc;padding:2px 6px}.ZZGrid tr[onclick]{cursor:pointer}" +
-            ".ZZPointer{background:#ffd}.ZZMiss{background:#fcc}.ZZErrors{color:#b00}.ZZTabs button.ZZActive{font-weight:bold}";
+            "[readonly]{background:#eee;color:#555}.ZZPointer{background:#ffd}.ZZMiss{background:#fcc}.ZZErrors{color:#b00}.ZZTabs button.ZZActive{font-weight:bold}";
 
         private List<WebPanels> _Panels = new List<WebPanels>();
         private WebLookup _WebLookup;
