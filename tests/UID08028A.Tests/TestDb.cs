@@ -82,7 +82,7 @@ namespace UID08028A.Tests
             string z = "";
             for (int i = 0; i < cValues.Length; i += 2)
             {
-                z += (z == "" ? "" : "&") + cValues[i] + "=" + HttpUtility.UrlEncode(cValues[i + 1]);
+                z += (z == "" ? "" : "&") + cValues[i] + "=" + Uri.EscapeDataString(cValues[i + 1]);
             }
             if (_Host == null)
             {
