@@ -19,7 +19,7 @@ dotnet build src -c Release -o web/bin
 mkdir -p web/App_Data "$RUN"
 [ -f web/App_Data/ixlelin.db ] || cat db/*.sql | sqlite3 web/App_Data/ixlelin.db
 
-sed -e "s|@PORT@|$PORT|; s|@FCGI_PORT@|$FCGI_PORT|; s|@WEB@|$PWD/web|; s|@RUN@|$RUN|g" web/nginx.conf > "$RUN/nginx.conf"
+sed -e "s|@PORT@|$PORT|; s|@FCGI_PORT@|$FCGI_PORT|; s|@WEB@|$PWD/web|; s|@RUN@|$RUN|g" nginx.conf > "$RUN/nginx.conf"
 nohup fastcgi-mono-server4 --socket="tcp:127.0.0.1:$FCGI_PORT" --applications="/:$PWD/web" > "$RUN/fastcgi.log" 2>&1 &
 echo $! > "$RUN/fastcgi.pid"
 nginx -c "$RUN/nginx.conf"
