@@ -742,9 +742,9 @@ namespace Ixlelin.Framework.UI
             if (_WebLookup != null)
             {
                 _WebLookup.Text = ZZGeneral.XRequest(objHttpContext, WebLookup.Name) ?? _WebLookup.Text;
-                if (_WebLookup.XWebOption != null && ZZGeneral.XRequest(objHttpContext, _WebLookup.XWebOption.Name) != null)
+                if (_WebLookup.XWebOption != null)
                 {
-                    _WebLookup.XWebOption.Text = ZZGeneral.XRequest(objHttpContext, _WebLookup.XWebOption.Name);
+                    _WebLookup.XWebOption.Text = ZZGeneral.XRequest(objHttpContext, _WebLookup.XWebOption.Name) ?? _WebLookup.XWebOption.Text;
                 }
             }
         }
