@@ -394,7 +394,9 @@ namespace Ixlelin.Framework.UI
         public string Text
         {
             get { return _Text ?? (Options.Count > 0 ? Options[0].Key : ""); }
-            set { _Text = value; }
+            // The value names the columns a search runs on, so only an offered one is taken;
+            // any other counts as no choice.
+            set { _Text = String.IsNullOrEmpty(value) || Options.Exists(o => o.Key == value) ? value : ""; }
         }
 
         public void Add(string cValue, string cCaption)

@@ -87,6 +87,7 @@ namespace UID08028A.Tests
             string z = Event("RETRIEVE;LOOKUP", "VIEW", "Txt_Quick_Field", "ZZLOOKUP_ANY_COLUMN", "Txt_Quick_Data", "P-3000");
             Assert.Equal("WO000002", Value(z, "Txt_WORHDTM_WO_NO"));
             Assert.Equal(6, GridRows(z));
+            Assert.Equal(GridRows(Page()), GridRows(Event("RETRIEVE;LOOKUP", "VIEW", "Txt_Quick_Field", "WORHDTM.ZADD_USER", "Txt_Quick_Data", "NOBODY")));
 
             _Db.Sql("UPDATE ZZSETTING SET SETTING_VALUE = 'NO' WHERE SETTING_CODE = 'ZZLOOKUP_ANY_COLUMN'");
             Assert.Contains("<select name=\"Txt_Quick_Field\"><option value=\"WORHDTM.WO_NO\"", Page());
