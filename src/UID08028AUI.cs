@@ -111,7 +111,7 @@ namespace Ixlelin.UserPanel
 					_XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "WO_NO";
 
 					_UID08028AV.ZZPanels["UID08028A", "lookup"] = _UID08028AV.ZZLookup;
-					_UID08028AV.ZZPanels["UID08028A", "column"] = _UID08028AV.ZZLookup;
+					_UID08028AV.ZZPanels["UID08028A", "column"] = _UID08028AV.ZZWebOption;
 				}
 
 			}

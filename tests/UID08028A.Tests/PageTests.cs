@@ -115,6 +115,10 @@ namespace UID08028A.Tests
             Assert.Equal("WO000003", Value(z, "Txt_WORHDTM_WO_NO"));
             Assert.Equal("CT01", Value(z, "Txt_Quick_Data"));
             Assert.Equal(9, GridRows(z));
+
+            z = Event("RETRIEVE;LOOKUP", "VIEW", "Txt_Quick_Field", "", "Txt_Quick_Data", "WO000005");
+            Assert.Equal("WO000005", Value(z, "Txt_WORHDTM_WO_NO"));
+            Assert.Contains(ZZGeneral.Base64Encoder("UID08028A.column="), Value(z, "ZZPanels"));
         }
 
         [Fact]
