@@ -366,7 +366,7 @@ namespace Ixlelin.UserPanel
 
             QueryRows objQueryRows = new QueryRows(base.Trans);
             objQueryRows.CommandText = objZZQLite.SQLStatement;
-            objQueryRows.Top = 10;
+            objQueryRows.Top = objEventArgs.Top + 1;
             objQueryRows.Open();
 
             #endregion Query Rows

@@ -195,6 +195,9 @@ namespace UID08028A.Tests
             objEventArgs.Data["T2"] = "";
             objEventArgs.Top = 2;
             Assert.Equal(3, _Db.Model().Search(objEventArgs, new UID08028AE()).Wxf.Rows.Count);
+            objEventArgs.Data["T1"] = "";
+            objEventArgs.Top = 12;
+            Assert.Equal(13, _Db.Model().Search(objEventArgs, new UID08028AE()).Wxf.Rows.Count);
         }
 
         [Fact]
