@@ -565,6 +565,8 @@ namespace Ixlelin.UserPanel
                 else
                 {
                     WORHDTMEntity objWORHDTMEntity = WORHDTMEntitys[0];
+                    // Debug logging is on for the rest of this retrieve only.
+                    bool _DEBUG_LOG = ZZTrace.IXLELIN_DEBUG_LOG;
                     ZZTrace.IXLELIN_DEBUG_LOG = true;
                     _Entity.WO_NO = objWORHDTMEntity.WO_NO;
                     _Entity.ODTP_XREV = objWORHDTMEntity.ODTP_XREV;
@@ -649,6 +651,7 @@ namespace Ixlelin.UserPanel
                         }
                     }
                     _Entity.DATA_STATUS_CODE = "Verified";
+                    ZZTrace.IXLELIN_DEBUG_LOG = _DEBUG_LOG;
                 }
             }
 
