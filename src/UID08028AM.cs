@@ -375,41 +375,38 @@ namespace Ixlelin.UserPanel
 
             Wxf Wxf = new Wxf();
             Wxf.XDeclareStart();
-            AttributeMapping objAttributeMapping;
-            foreach (AttributeMapping _AttributeMapping in objZZQLite.AttributeMappings)
+            foreach (AttributeMapping objAttributeMapping in objZZQLite.AttributeMappings)
             {
-                objAttributeMapping = _AttributeMapping;
                 Wxf.XDeclare(objAttributeMapping);
             }
             Wxf.XDeclareFinal();
 
-            string z = "";
+            string _PK_DATA = "";
             ZZCOLUMN ZZCOLUMN = new ZZCOLUMN();
             ZZCOLUMN.Trans = base.Trans;
-            object o;
+            object _Value;
             int i;
             while (!objQueryRows.EOF)
             {
                 Wxf.AddNew();
                 i = 0;
-                z = "";
-                foreach (AttributeMapping _AttributeMapping in objZZQLite.AttributeMappings)
+                _PK_DATA = "";
+                foreach (AttributeMapping objAttributeMapping in objZZQLite.AttributeMappings)
                 {
-                    objAttributeMapping = _AttributeMapping;
-                    o = objQueryRows[i];
-                    Wxf[objAttributeMapping.Name] = o;
+                    _Value = objQueryRows[i];
+                    Wxf[objAttributeMapping.Name] = _Value;
                     ZZCOLUMN.getDefault(objAttributeMapping.TableName, objAttributeMapping.ColumnName);
                     if (ZZCOLUMN.PK_COLUMN_BIT)
                     {
-                        if (z != "")
+                        if (_PK_DATA != "")
                         {
-                            z += "|";
+                            _PK_DATA += "|";
                         }
-                        z += Ixlelin.Framework.Util.ZZGeneral.Base64Encoder(objAttributeMapping.ColumnName + "=" + o);
+                        _PK_DATA += Ixlelin.Framework.Util.ZZGeneral.Base64Encoder(objAttributeMapping.ColumnName + "=" + _Value);
                     }
                     i++;
                 }
-                Wxf.PK_DATA = z;
+                Wxf.PK_DATA = _PK_DATA;
                 Wxf.Update();
                 objQueryRows.MoveNext();
             }
@@ -504,8 +501,8 @@ namespace Ixlelin.UserPanel
                         string _Exp = _Exps[cnt];
                         if (objEventArgs.Data.Count > 1)
                         {
-                            Condition _NConditon = this.objCondition.NewCondition();
-                            _NConditon.Expression(_Exp, _LOOKUP_DATA);
+                            Condition _NCondition = this.objCondition.NewCondition();
+                            _NCondition.Expression(_Exp, _LOOKUP_DATA);
                         }
                         else
                         {
@@ -964,8 +961,7 @@ namespace Ixlelin.UserPanel
                     List<EntityObject> EntityContainer = base.Trans.RetrieveEntitys(objRetrieveDetail);
                     for (int entityIndex = 0; entityIndex < EntityContainer.Count; entityIndex++)
                     {
-                        WORDTLMEntity objWORDTLMEntity = (WORDTLMEntity)EntityContainer[entityIndex];
-                        base.Trans.DeleteEntity(objWORDTLMEntity);
+                        base.Trans.DeleteEntity(EntityContainer[entityIndex]);
                     }
                 }
                 else
@@ -985,7 +981,7 @@ namespace Ixlelin.UserPanel
 
         #region UserDefine
 
-        public UID08028AE UserDefine(XEventArgs cMethod, UID08028AE _Entity)
+        public UID08028AE UserDefine(XEventArgs objEventArgs, UID08028AE _Entity)
         {
             return _Entity;
         }
