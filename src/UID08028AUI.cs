@@ -64,8 +64,8 @@ namespace Ixlelin.UserPanel
 			
 			UID08028AE objEntity = _UID08028AV.Entity;
 
-			String z;
-			Spliter z_Spliter;
+			String _LOOKUP_COLUMN_NAME;
+			Spliter objSpliter;
 
 			if(cDefined_Code == "LOOKUP") 
 			{
@@ -86,19 +86,19 @@ namespace Ixlelin.UserPanel
 						// Each column name carries a leading ';', so the list reads
 						// ";WORHDTM.WO_NO;WORHDTM.ODTP_STATUS;...", nine columns in all, with
 						// WO_NO marked as the key.
-						z = "";
-						z += ";WORHDTM.WO_NO"; //PK
-						z += ";WORHDTM.ODTP_STATUS";
-						z += ";WORHDTM.ODTP_CODE";
-						z += ";WORHDTM.COMP_CODE";
-						z += ";WORHDTM.CTR_CODE";
-						z += ";WORHDTM.MO_DT";
-						z += ";WORHDTM.MO_NO";
-						z += ";WORHDTM.ITEM_NO";
-						z += ";WORHDTM.WO_ODTP_RMKS";
+						_LOOKUP_COLUMN_NAME = "";
+						_LOOKUP_COLUMN_NAME += ";WORHDTM.WO_NO"; //PK
+						_LOOKUP_COLUMN_NAME += ";WORHDTM.ODTP_STATUS";
+						_LOOKUP_COLUMN_NAME += ";WORHDTM.ODTP_CODE";
+						_LOOKUP_COLUMN_NAME += ";WORHDTM.COMP_CODE";
+						_LOOKUP_COLUMN_NAME += ";WORHDTM.CTR_CODE";
+						_LOOKUP_COLUMN_NAME += ";WORHDTM.MO_DT";
+						_LOOKUP_COLUMN_NAME += ";WORHDTM.MO_NO";
+						_LOOKUP_COLUMN_NAME += ";WORHDTM.ITEM_NO";
+						_LOOKUP_COLUMN_NAME += ";WORHDTM.WO_ODTP_RMKS";
 						
 						_XEventArgs.Data["LOOKUP_DATA"] = _UID08028AV.ZZLookup;
-						_XEventArgs.Data["LOOKUP_COLUMN_NAME"] = z;
+						_XEventArgs.Data["LOOKUP_COLUMN_NAME"] = _LOOKUP_COLUMN_NAME;
 						_UID08028AV.ZZPanels["UID08028A", "lookup"] = _UID08028AV.ZZLookup;
 						// The panel stores the marker rather than the built column list, so that
 						// ACTIVETAB restores the option the user picked and the list is rebuilt on
@@ -119,13 +119,13 @@ namespace Ixlelin.UserPanel
 			{
 				// ZZEventOpts holds '|'-separated key=value pairs with Base64 decoding switched
 				// on; only the WO_NO key is read, so the pickup loads the order by its key alone.
-				z_Spliter = new Spliter(_UID08028AV.ZZEventOpts);
-				z_Spliter.Separator = '|';
-				z_Spliter.Separatorb = '=';
-				z_Spliter.DecodeBase64 = true;
-				z_Spliter.Split();
+				objSpliter = new Spliter(_UID08028AV.ZZEventOpts);
+				objSpliter.Separator = '|';
+				objSpliter.Separatorb = '=';
+				objSpliter.DecodeBase64 = true;
+				objSpliter.Split();
 
-				objEntity.WO_NO = z_Spliter["WO_NO"];
+				objEntity.WO_NO = objSpliter["WO_NO"];
 
 			}
 			else if(cDefined_Code == "ACTIVETAB")
@@ -351,7 +351,6 @@ namespace Ixlelin.UserPanel
 			_UID08028AV.OnInit(objHttpContext);
 
 			//Init
-			base.DbName = _UID08028AV.DbName;
 			base.DbName = _UID08028AV.DbName;
 			base.ZZEventArgs = _UID08028AV.ZZEventArgs;
 			base.ZZVIEW_STATUS_CODE = _UID08028AV.ZZVIEW_STATUS_CODE;
