@@ -375,7 +375,7 @@ namespace Ixlelin.UserPanel {
 
 
 
-            _WebOption.Name = "Txt_Quick_Field"; ;
+            _WebOption.Name = "Txt_Quick_Field";
             _WebOption.STATUS_CODE = "VIEW";
             _WebOption.VIEW_STATUS_CODE = "VIEW";
 
@@ -942,11 +942,10 @@ namespace Ixlelin.UserPanel {
             objWORHDTM_XUID_CODE.NEW_LINE = true;
             objWORHDTM_XUID_CODE.Name = "Txt_WORHDTM_XUID_CODE";
             objWORHDTM_XUID_CODE.Caption = _Captions.Caption(UID_CODE, "lbl_XUID_CODE");
-            objWORHDTM_XUID_CODE.Text = "UID08028A";
+            objWORHDTM_XUID_CODE.Text = UID_CODE;
 
             oXForm.AuthObject(objWORHDTM_XUID_CODE);
 
-            string strMessTemp1 = _Captions.Caption(UID_CODE, "lbl_XUID_CODE");
             // Field dependencies are processed only after all fixed and custom fields have been
             // added, so they can refer to any of them.
             objDepend.Process();
@@ -1123,7 +1122,7 @@ namespace Ixlelin.UserPanel {
             // The status store and the collected exceptions are handed to the window just before
             // rendering, so any errors added during earlier steps are shown on the page.
             oWindow.WindowsStatus = _STATUS_DATA;
-            oWindow.UID_CODE = "UID08028A";
+            oWindow.UID_CODE = UID_CODE;
             oWindow.Template = "";
             oWindow.Trans = Trans;
             oWindow.Exceptions = Exceptions;
