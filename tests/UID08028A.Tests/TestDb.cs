@@ -110,7 +110,9 @@ namespace UID08028A.Tests
             Close();
             if (_Host != null)
             {
-                _Host.Stop();
+                // Unloaded from here and waited for, so that no abort of the unload reaches a
+                // later test.
+                AppDomain.Unload(_Host.Domain());
             }
             Directory.Delete(_Folder, true);
         }
@@ -131,9 +133,9 @@ namespace UID08028A.Tests
             return objWriter.ToString();
         }
 
-        public void Stop()
+        public AppDomain Domain()
         {
-            HttpRuntime.UnloadAppDomain();
+            return AppDomain.CurrentDomain;
         }
     }
 }
